@@ -80,8 +80,7 @@ namespace QuaviNia.XTime.ScheduledTask.BackGroundTask.Manager
         /// </summary>
         public async Task SetCode([Required(ErrorMessage = "{0}不能为空。")] TaskGroups taskGroups, [Required(ErrorMessage = "{0}不能为空。")][MaxLength(50, ErrorMessage = "{0}长度不能超过{1}。")][MinLength(3, ErrorMessage = "{0}长度不能小于{1}。")] string code)
         {
-            // The lookup compares the trimmed code, while the value saved below is the code
-            // exactly as given.
+            // The lookup compares the trimmed code, and the value saved below is trimmed too.
             var model = await _taskGroupsRepository.FirstOrDefaultAsync(x => x.Code == code.Trim()).ConfigureAwait(false);
 
             // An empty current code marks a group that is not yet saved, so any match counts as a
@@ -104,7 +103,7 @@ namespace QuaviNia.XTime.ScheduledTask.BackGroundTask.Manager
             }
 
             // Reached only when no other group holds the code.
-            taskGroups.Code = code;
+            taskGroups.Code = code.Trim();
         }
     }
 }
