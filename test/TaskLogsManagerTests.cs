@@ -1,7 +1,9 @@
 using System;
 using System.Threading.Tasks;
+using QuaviNia.XTime.ScheduledTask.BackGroundTask;
 using QuaviNia.XTime.ScheduledTask.BackGroundTask.Manager;
 using QuaviNia.XTime.ScheduledTask.Exceptions;
+using Volo.Abp.MultiTenancy;
 using Xunit;
 
 namespace QuaviNia.XTime.ScheduledTask.Tests
@@ -13,8 +15,13 @@ namespace QuaviNia.XTime.ScheduledTask.Tests
         {
             var manager = Get<TaskLogsManager>();
             var tasksId = Guid.NewGuid();
-            var log = await manager.CreateAsync(tasksId, "清理", new DateTime(2026, 1, 1), "运行中");
-            Assert.Equal((tasksId, "清理", "运行中"), (log.TasksId, log.Title, log.ExecuteResult));
+            var tenantId = Guid.NewGuid();
+            TaskLogs log;
+            using (Get<ICurrentTenant>().Change(tenantId))
+            {
+                log = await manager.CreateAsync(tasksId, "清理", new DateTime(2026, 1, 1), "运行中");
+            }
+            Assert.Equal((tasksId, "清理", "运行中", tenantId), (log.TasksId, log.Title, log.ExecuteResult, (Guid)log.TenantId));
 
             await manager.UpdateAsync(log, "清理完成", new DateTime(2026, 1, 2), "成功");
             Assert.Equal(("清理完成", new DateTime(2026, 1, 2), "成功"), (log.Title, log.ExecuteTime, log.ExecuteResult));

@@ -1,7 +1,9 @@
 using System;
 using System.Threading.Tasks;
+using Microsoft.EntityFrameworkCore;
 using QuaviNia.XTime.ScheduledTask.BackGroundTask;
 using QuaviNia.XTime.ScheduledTask.BackGroundTask.Manager;
+using QuaviNia.XTime.ScheduledTask.EntityFrameworkCore;
 using QuaviNia.XTime.ScheduledTask.Enum;
 using QuaviNia.XTime.ScheduledTask.Exceptions;
 using Quartz;
@@ -32,6 +34,16 @@ namespace QuaviNia.XTime.ScheduledTask.Tests
                 task = await manager.CreateAsync(null, null, "每小时清理", Guid.NewGuid(), job.Id, "0 0 * * * ?", null, null, null, TriggerType.Cron, 0, 0, null, 1);
             }
             Assert.Equal((job.Id, TriggerState.Normal, tenantId), (task.JobId, task.Status, (Guid)task.TenantId));
+
+            // A saved task is seen by its own tenant alone.
+            var dbContext = Get<ScheduledTaskDbContext>();
+            dbContext.Add(task);
+            await dbContext.SaveChangesAsync();
+            Assert.False(await dbContext.Set<Tasks>().AnyAsync());
+            using (Get<ICurrentTenant>().Change(tenantId))
+            {
+                Assert.True(await dbContext.Set<Tasks>().AnyAsync(x => x.Id == task.Id));
+            }
 
             await manager.UpdateAsync(task, "每分钟清理", groupId, null, null, null, null, TriggerType.Simple, 3, 60, "{}", 2);
             Assert.Equal(("每分钟清理", groupId, TriggerType.Simple, 3, 60, job.Id), (task.Title, task.GroupId, task.TriggerType, task.RepeatCount, task.IntervalSecond, task.JobId));

@@ -4,13 +4,14 @@ using Volo.Abp;
 using Volo.Abp.Domain.Entities.Auditing;
 using QuaviNia.XTime.ScheduledTask.Exceptions;
 using Quartz;
+using Volo.Abp.MultiTenancy;
 
 namespace QuaviNia.XTime.ScheduledTask.BackGroundTask
 {
     /// <summary>
     /// 任务
     /// </summary>
-    public class Tasks : FullAuditedAggregateRoot<Guid>
+    public class Tasks : FullAuditedAggregateRoot<Guid>, IMultiTenant
     {
         /// <summary>
         /// 租户Id

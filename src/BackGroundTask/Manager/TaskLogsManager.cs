@@ -29,8 +29,10 @@ namespace QuaviNia.XTime.ScheduledTask.BackGroundTask.Manager
         /// <param name="executeResult">执行结果</param>
         public async Task<TaskLogs> CreateAsync(Guid tasksId, string title, DateTime executeTime, string executeResult)
         {
-            // The log is built in memory only; the caller persists it.
+            // The log is built in memory only; the caller persists it. It takes the current tenant, as
+            // a task does, so that its tenant sees it.
             var model = new TaskLogs(GuidGenerator.Create(), tasksId, title, executeTime, executeResult);
+            model.TenantId = CurrentTenant.Id;
 
             return model;
         }
