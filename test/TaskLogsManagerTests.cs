@@ -21,7 +21,7 @@ namespace QuaviNia.XTime.ScheduledTask.Tests
             {
                 log = await manager.CreateAsync(tasksId, "清理", new DateTime(2026, 1, 1), "运行中");
             }
-            Assert.Equal((tasksId, "清理", "运行中", tenantId), (log.TasksId, log.Title, log.ExecuteResult, (Guid)log.TenantId));
+            Assert.Equal((tasksId, "清理", "运行中", tenantId), (log.TasksId, log.Title, log.ExecuteResult, log.TenantId));
 
             await manager.UpdateAsync(log, "清理完成", new DateTime(2026, 1, 2), "成功");
             Assert.Equal(("清理完成", new DateTime(2026, 1, 2), "成功"), (log.Title, log.ExecuteTime, log.ExecuteResult));

@@ -33,7 +33,7 @@ namespace QuaviNia.XTime.ScheduledTask.Tests
             {
                 task = await manager.CreateAsync(null, null, "每小时清理", Guid.NewGuid(), job.Id, "0 0 * * * ?", null, null, null, TriggerType.Cron, 0, 0, null, 1);
             }
-            Assert.Equal((job.Id, TriggerState.Normal, tenantId), (task.JobId, task.Status, (Guid)task.TenantId));
+            Assert.Equal((job.Id, TriggerState.Normal, tenantId), (task.JobId, task.Status, task.TenantId));
 
             // A saved task is seen by its own tenant alone.
             var dbContext = Get<ScheduledTaskDbContext>();
