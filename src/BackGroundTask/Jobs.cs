@@ -215,9 +215,7 @@ namespace QuaviNia.XTime.ScheduledTask.BackGroundTask
         {
             // Rejects integers cast to Status that have no named member, for example
             // (Enum.Status)99.
-            var isIn = System.Enum.IsDefined(typeof(Enum.Status), status);
-
-            if (!isIn)
+            if (!System.Enum.IsDefined(typeof(Enum.Status), status))
             {
                 // Undefined values throw before Status changes, so the entity keeps its previous
                 // state.

@@ -115,9 +115,7 @@ namespace QuaviNia.XTime.ScheduledTask.BackGroundTask
         {
             // Undefined enum values throw ParameterValueErrorException, and Status stays
             // unchanged.
-            var isIn = System.Enum.IsDefined(typeof(Enum.Status), status);
-
-            if (!isIn)
+            if (!System.Enum.IsDefined(typeof(Enum.Status), status))
             {
                 throw new ParameterValueErrorException(nameof(status));
             }

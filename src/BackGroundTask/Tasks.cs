@@ -236,9 +236,7 @@ namespace QuaviNia.XTime.ScheduledTask.BackGroundTask
         public Tasks SetStatus(TriggerState status)
         {
             // Only named TriggerState members pass the check.
-            var isIn = System.Enum.IsDefined(typeof(TriggerState), status);
-
-            if (!isIn)
+            if (!System.Enum.IsDefined(typeof(TriggerState), status))
             {
                 throw new ParameterValueErrorException(nameof(status));
             }
@@ -256,9 +254,7 @@ namespace QuaviNia.XTime.ScheduledTask.BackGroundTask
         public Tasks SetTriggerType(TriggerType triggerType)
         {
             // Only named TriggerType members pass the check.
-            var isIn = System.Enum.IsDefined(typeof(TriggerType), triggerType);
-
-            if (!isIn)
+            if (!System.Enum.IsDefined(typeof(TriggerType), triggerType))
             {
                 throw new ParameterValueErrorException(nameof(triggerType));
             }
